@@ -763,7 +763,8 @@ public enum ChantPlaybackResult
 	CPRFile,
 	CPRFileNew,
 	CPRMultiMedia,
-	CPRStream
+	CPRStream,
+	CPRTextXML
 }
 
 /// <summary>

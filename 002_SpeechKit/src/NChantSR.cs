@@ -58,6 +58,29 @@ namespace SpeechKit
 		private Control mcOwner;
 
 		/// <summary>
+		/// Creates the engine, the command table and the event queue, and joins the engine's
+		/// events. With an owner, the command table hears commands and phrases through this
+		/// class's events, on the owner's thread.
+		/// </summary>
+		public NChantSR(Control owner)
+		{
+			mcOwner = owner;
+			mcChantSR = new NSpeechKitLib.NChantSR();
+			nCommandTable = new NCommandTable(this);
+			qEventArgs = Queue.Synchronized(new Queue());
+			if ( hasEventMutex == null )
+				hasEventMutex = new Mutex();
+			mcChantSR.ClientCommandTableEvent += new NSpeechKitLib._INChantSREvents_ClientCommandTableEventEventHandler(FireClientCommandTableEvent);
+			mcChantSR.ClientFocusControlEvent += new NSpeechKitLib._INChantSREvents_ClientFocusControlEventEventHandler(FireClientFocusControlEvent);
+			mcChantSR.ClientHasEvent += new NSpeechKitLib._INChantSREvents_ClientHasEventEventHandler(FireHasEvent);
+			if ( mcOwner != null )
+			{
+				ClientCommandTableEvent += new ClientCommandTableEventHandler(nCommandTable.FireCommandTableEvent);
+				ClientFocusControlEvent += new ClientFocusControlEventHandler(nCommandTable.FireFocusControlEvent);
+			}
+		}
+
+		/// <summary>
 		/// This runs only if Dispose was never called; it still releases the engine object.
 		/// </summary>
 		~NChantSR()
@@ -152,9 +175,9 @@ namespace SpeechKit
 							if ( cmd != null )
 							{
 								nRetVal = cmd.ResourceID;
-								// The control pair is recorded only when both are given. Both must
-								// then be Components, or the casts throw InvalidCastException.
-								if ( (aControl != null) && (aForm != null))
+								// The control pair is recorded only when both are Components; mouse
+								// clicks carry their x and y in them instead.
+								if ( (aControl is Component) && (aForm is Component))
 								{
 									NChantControl nControl = new NChantControl((Component)aControl,(Component)aForm);
 									cmd.ChantControl = nControl;
@@ -410,7 +433,8 @@ namespace SpeechKit
 			{
 				if (this.mcChantSR != null) 
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(mcChantSR);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(mcChantSR))
+						System.Runtime.InteropServices.Marshal.ReleaseComObject(mcChantSR);
 					mcChantSR = null;
 				}
 			}
@@ -779,15 +803,21 @@ namespace SpeechKit
 				switch (eChantEnumeration)
 				{
 					case NSpeechKitLib.ChantEnumeration.CENChantResourceFunction:
-						// Only the functions listed are reported as supported. Any other value,
-						// including the key input and mouse click functions, gives false and
-						// 0x80070057.
+						// Only the functions listed are reported as supported. Any other value
+						// gives false and 0x80070057.
 						switch((NSpeechKitLib.ChantResourceFunction)nConstant)
 						{
 							case NSpeechKitLib.ChantResourceFunction.CRFAppendText:
 							case NSpeechKitLib.ChantResourceFunction.CRFClickButton:
 							case NSpeechKitLib.ChantResourceFunction.CRFClickLink:
 							case NSpeechKitLib.ChantResourceFunction.CRFDropdownMenu:
+							case NSpeechKitLib.ChantResourceFunction.CRFKeyInput:
+							case NSpeechKitLib.ChantResourceFunction.CRFKeyInputAlt:
+							case NSpeechKitLib.ChantResourceFunction.CRFKeyInputCtrl:
+							case NSpeechKitLib.ChantResourceFunction.CRFKeyInputShift:
+							case NSpeechKitLib.ChantResourceFunction.CRFMouseLeftClick:
+							case NSpeechKitLib.ChantResourceFunction.CRFMouseMiddleClick:
+							case NSpeechKitLib.ChantResourceFunction.CRFMouseRightClick:
 							case NSpeechKitLib.ChantResourceFunction.CRFPopupMenu:
 							case NSpeechKitLib.ChantResourceFunction.CRFScrollH:
 							case NSpeechKitLib.ChantResourceFunction.CRFScrollV:

@@ -36,6 +36,19 @@ namespace SpeechKit
         private uint chantResult;
         private bool disposed;
         
+		/// <summary>
+		/// Creates the engine and the command table, and joins the engine's ClientHasEvent.
+		/// </summary>
+		public NChantTTS(Control owner)
+		{
+			mcOwner = owner;
+			mcChantTTS = new NSpeechKitLib.NChantTTS();
+			nCommandTable = new NCommandTable(this);
+			if (hasEventMutex == null)
+				hasEventMutex = new Mutex();
+			mcChantTTS.ClientHasEvent += new _INChantTTSEvents_ClientHasEventEventHandler(FireHasEvent);
+		}
+
 		~NChantTTS()
 		{
 			Dispose(false);
@@ -165,7 +178,8 @@ namespace SpeechKit
 			{
                 if (mcChantTTS != null)
                 {
-                    Marshal.ReleaseComObject(mcChantTTS);
+                    if (Marshal.IsComObject(mcChantTTS))
+                        Marshal.ReleaseComObject(mcChantTTS);
                     mcChantTTS = null;
                 }
 			}

@@ -1,3 +1,5 @@
+using NSpeechKitLib;
+
 namespace SpeechKit
 {
     /// <summary>

@@ -1,5 +1,7 @@
 using System;
 
+using NSpeechKitLib;
+
 namespace SpeechKit
 {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using NSpeechKitLib;
 
 namespace SpeechKit {
     // Defining the Command Table Class
@@ -316,11 +317,8 @@ namespace SpeechKit {
                 Type chkType = typeof(System.Windows.Forms.CheckBox);
                 if (chkType == ((Control)nControl.Component).GetType()) {
                     CheckBox ck = (CheckBox)nControl.Component;
-                    // Only a three-state CheckBox is toggled, flipping between Checked and
-                    // Unchecked; a two-state CheckBox is left as it is.
-                    if (ck.ThreeState == true) {
-                        ck.CheckState = ck.CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
-                    }
+                    // Any CheckBox is toggled, flipping between Checked and Unchecked.
+                    ck.CheckState = ck.CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
                 } else {
                     Type rbType = typeof(System.Windows.Forms.RadioButton);
                     if (rbType == ((Control)nControl.Component).GetType()) {
@@ -690,15 +688,14 @@ namespace SpeechKit {
         }
 
         /// <summary>
-        /// Recurses along NextResourceID; a chain that points back on itself never ends and
-        /// overflows the stack. Always returns 0.
+        /// FireCommandTableEvent runs the rest of the chain along NextResourceID; a chain that
+        /// points back on itself never ends and overflows the stack. Always returns 0.
         /// </summary>
         public uint InvokeCommand(int nResourceID) {
             NCTArg item = GetCommandByResourceID(nResourceID);
             if (item != null) {
                 // Execute the command
                 FireCommandTableEvent(item.Descriptor, item.ResourceID);
-                InvokeCommand(item.NextResourceID);
             }
             return 0;
         }

@@ -25,9 +25,9 @@ namespace SpeechKit
         {
             m_component = component;
             m_componentOwner = componentOwner;
-            // The cast throws if a non-null component is not a Control, and reading Handle forces
-            // the window handle to be created.
-            m_hWnd = m_component == null ? IntPtr.Zero : ((Control)m_component).Handle;
+            // A component that is not a Control, such as a menu, has no handle. Reading Handle
+            // forces the window handle to be created.
+            m_hWnd = m_component is Control ? ((Control)m_component).Handle : IntPtr.Zero;
         }
 
         // Accessors
