@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Xml.Linq;
 
 namespace NSpeechKitLib
@@ -45,7 +46,9 @@ public class NChantSR : ChantEngine
 
 	/// <summary>
 	/// A file or a buffer is heard line by line; the microphone hears nothing here. With a result
-	/// file the heard lines are written to it.
+	/// file the heard lines are written to it. A synchronous recording is heard before this returns;
+	/// an asynchronous one on the engine's own thread, at a speaker's pace, so that what one
+	/// utterance sets off is done before the next is heard.
 	/// </summary>
 	public void StartRecording(object oRecording, int nRecordingSize, ChantRecordingObject eChantRecordingObject, ChantAudioFormat eChantAudioFormat,
 		string sRecordingResult, ChantRecordingResult eChantRecordingResult, ChantAudioFormat eChantAudioFormatRecordingResult, ChantRecordingStyle eChantRecordingStyle)
@@ -69,10 +72,23 @@ public class NChantSR : ChantEngine
 		{
 			File.WriteAllLines(sRecordingResult, asLines);
 		}
-		foreach(string sLine in asLines)
+		string sFile = oRecording as string ?? "";
+		if(eChantRecordingStyle == ChantRecordingStyle.CRSSynchronous)
 		{
-			Hear(sLine.Trim(), oRecording as string ?? "");
+			foreach(string sLine in asLines)
+			{
+				Hear(sLine.Trim(), sFile);
+			}
+			return;
 		}
+		new Thread(delegate()
+		{
+			foreach(string sLine in asLines)
+			{
+				Hear(sLine.Trim(), sFile);
+				Thread.Sleep(200);
+			}
+		}).Start();
 	}
 
 	/// <summary>
