@@ -50,7 +50,7 @@ public abstract class ChantEngine : UCOMIConnectionPointContainer, UCOMIConnecti
 	private Dictionary<int, object> m_Sinks = new Dictionary<int, object>();
 	private Dictionary<ChantNumberProperty, int> m_NumberProperties = new Dictionary<ChantNumberProperty, int>();
 	private Dictionary<ChantStringProperty, string> m_StringProperties = new Dictionary<ChantStringProperty, string>();
-	private List<ChantCallback> m_Callbacks = new List<ChantCallback>();
+	private HashSet<ChantCallback> m_Callbacks = new HashSet<ChantCallback>();
 	private int m_nLastResourceID;
 	private int m_nLastCookie;
 
