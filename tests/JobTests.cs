@@ -31,6 +31,7 @@ namespace SpeechKit.Tests
             NChantSR sr = new NChantSR(m_Form);
             int nID = sr.DefineResource(ChantSpeechResource.CSRCommand, "press ok", ChantResourceFunction.CRFClickButton, button, m_Form, 0, 0);
             sr.EnableResource(ChantSpeechResource.CSRCommand, nID);
+            sr.EnableResource(ChantSpeechResource.CSRCommand, nID);
             Hear(sr, "Press OK");
             Assert.True(Pump(() => nClicks == 1));
             sr.DisableResource(ChantSpeechResource.CSRCommand, nID);
@@ -82,6 +83,15 @@ namespace SpeechKit.Tests
             Assert.True(Pump(() => notes.Text == "hello world"));
             Hear(sr, "again");
             Assert.True(Pump(() => notes.Text == "hello world again"));
+            Button ok = Add(new Button(), "OK");
+            ok.Top = 30;
+            int nClicks = 0;
+            ok.Click += delegate { nClicks++; };
+            sr.EnableResource(ChantSpeechResource.CSRCommand, sr.DefineResource(ChantSpeechResource.CSRCommand, "press ok", ChantResourceFunction.CRFClickButton, ok, m_Form, 0, 0));
+            string sWords = "a b c d e f g h i j k l m n o p q r s t";
+            string sFile = TempFile(sWords.Replace(" ", "\npress ok\n"));
+            new System.Threading.Thread(() => sr.StartRecording(sFile, null, ChantRecordingResult.CRRText, ChantAudioFormat.CAFDefault, ChantRecordingStyle.CRSSynchronous)).Start();
+            Assert.True(Pump(() => nClicks == 19 && notes.Text == "hello world again " + sWords));
         }
 
         [Fact]
@@ -228,6 +238,12 @@ namespace SpeechKit.Tests
             Assert.Equal("evening", chantEvent.GetChantAlternate(1).GetChantWord(2).DisplayText);
             sr.PlaybackWords(1);
             Assert.Contains("PlaybackWords(1)", Output);
+            NSpeechKitLib.NChantSR engine = new NSpeechKitLib.NChantSR();
+            _INChantSREvents_ClientHasEventEventHandler handler = delegate { };
+            engine.ClientHasEvent -= handler;
+            engine.ClientHasEvent += handler;
+            engine.ClientHasEvent -= handler;
+            engine.ClientHasEvent -= handler;
         }
 
         [Fact]
@@ -315,6 +331,11 @@ namespace SpeechKit.Tests
             Assert.Equal(6, word.Position);
             Assert.Equal(3, word.Length);
             Assert.Equal(sWave, tts.GetChantTTSEvent(4).File);
+            NSpeechKitLib.NChantTTS engine = new NSpeechKitLib.NChantTTS();
+            _INChantTTSEvents_ClientHasEventEventHandler handler = delegate { };
+            engine.ClientHasEvent -= handler;
+            engine.ClientHasEvent += handler;
+            engine.ClientHasEvent -= handler;
         }
 
         [Fact]

@@ -159,7 +159,7 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		{
 			// A null handler matches nothing, because Equals(null) is false, and the list is left
 			// unchanged.
-			int count = this.m_aEventSinkHelpers.Count;
+			int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 			int i = 0;
 			if(0 < count)
 			{
@@ -181,7 +181,8 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 							// point from the container.
 							if(count <= 1)
 							{
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if(Marshal.IsComObject(this.m_ConnectionPoint))
+									Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 							}
@@ -238,7 +239,7 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		System.Threading.Monitor.Enter(this);
 		try
 		{
-			int count = this.m_aEventSinkHelpers.Count;
+			int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 			int i = 0;
 			if(0 < count)
 			{
@@ -253,7 +254,8 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 							this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
 							if(count <= 1)
 							{
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if(Marshal.IsComObject(this.m_ConnectionPoint))
+									Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 							}
@@ -308,7 +310,7 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		System.Threading.Monitor.Enter(this);
 		try
 		{
-			int count = this.m_aEventSinkHelpers.Count;
+			int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 			int i = 0;
 			if(0 < count)
 			{
@@ -323,7 +325,8 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 							this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
 							if(count <= 1)
 							{
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if(Marshal.IsComObject(this.m_ConnectionPoint))
+									Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 							}
@@ -417,7 +420,7 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 		System.Threading.Monitor.Enter(this);
 		try
 		{
-			int count = this.m_aEventSinkHelpers.Count;
+			int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 			int i = 0;
 			if(0 < count)
 			{
@@ -434,7 +437,8 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 							// the recognition provider.
 							if(count <= 1)
 							{
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if(Marshal.IsComObject(this.m_ConnectionPoint))
+									Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 							}

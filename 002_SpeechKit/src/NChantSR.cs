@@ -41,10 +41,11 @@ namespace SpeechKit
 		private object callbackParm2;
 		private bool disposed;
 		/// <summary>
-		/// This queue holds the arguments waiting for the Fire* worker threads; each worker removes
-		/// one entry, oldest first.
+		/// These queues hold the arguments waiting for the command-table and focus worker threads;
+		/// each worker removes one entry of its own kind, oldest first.
 		/// </summary>
 		private Queue qEventArgs;
+		private Queue qFocusEventArgs;
 		/// <summary>
 		/// This mutex is static, so event delivery is serialized across all instances, not per
 		/// instance.
@@ -68,6 +69,7 @@ namespace SpeechKit
 			mcChantSR = new NSpeechKitLib.NChantSR();
 			nCommandTable = new NCommandTable(this);
 			qEventArgs = Queue.Synchronized(new Queue());
+			qFocusEventArgs = Queue.Synchronized(new Queue());
 			if ( hasEventMutex == null )
 				hasEventMutex = new Mutex();
 			mcChantSR.ClientCommandTableEvent += new NSpeechKitLib._INChantSREvents_ClientCommandTableEventEventHandler(FireClientCommandTableEvent);
@@ -1261,6 +1263,7 @@ namespace SpeechKit
 		public void FireEventClientCommandTableEvent()
 		{
 			hasEventMutex.WaitOne();
+			try
 			{
 				HasEventArgs evt = (HasEventArgs)qEventArgs.Dequeue();
 				string sCommand = (string)evt.parm1;
@@ -1283,16 +1286,19 @@ namespace SpeechKit
 					}
 				}
 			}
-			hasEventMutex.ReleaseMutex();
+			finally
+			{
+				hasEventMutex.ReleaseMutex();
+			}
 		}
 
 		/// <summary>
-		/// This uses the same queue and mutex as command-table events.
+		/// This uses its own queue and the same mutex as command-table events.
 		/// </summary>
 		public void FireClientFocusControlEvent(string sCommand, int nVocabID)
 		{
 			HasEventArgs evt = new HasEventArgs(sCommand, nVocabID);
-			qEventArgs.Enqueue(evt);
+			qFocusEventArgs.Enqueue(evt);
 			Thread doWork = new Thread(new ThreadStart(this.FireEventClientFocusControlEvent));
 			doWork.Start();
 		}
@@ -1300,8 +1306,9 @@ namespace SpeechKit
 		public void FireEventClientFocusControlEvent()
 		{
 			hasEventMutex.WaitOne();
+			try
 			{
-				HasEventArgs evt = (HasEventArgs)qEventArgs.Dequeue();
+				HasEventArgs evt = (HasEventArgs)qFocusEventArgs.Dequeue();
 				string sCommand = (string)evt.parm1;
 				int nVocabID = (int)evt.parm2;
 				if ( mcOwner == null ) 
@@ -1317,7 +1324,10 @@ namespace SpeechKit
 					}
 				}
 			}
-			hasEventMutex.ReleaseMutex();
+			finally
+			{
+				hasEventMutex.ReleaseMutex();
+			}
 		}
 
 		/// <summary>
@@ -1333,6 +1343,7 @@ namespace SpeechKit
 		public void FireEventHasEvent()
 		{
 			hasEventMutex.WaitOne();
+			try
 			{
 				// With no subscriber the worker only takes and releases the mutex.
 				if ( HasEvent != null )
@@ -1349,7 +1360,10 @@ namespace SpeechKit
 					}
 				}
 			}
-			hasEventMutex.ReleaseMutex();
+			finally
+			{
+				hasEventMutex.ReleaseMutex();
+			}
 		}
 
 	}

@@ -572,8 +572,8 @@ namespace SpeechKit
             {
                 // Text input is passed with size 0. The result target is null with CPRTextXML as
                 // its type, and the input format is CAFDefault while the caller's format is sent
-                // as the playback format.
-                mcChantTTS.StartPlayback(sPlayback, 0, eChantPlaybackObject, eChantAudioFormatPlaybackResult, null, NSpeechKitLib.ChantPlaybackResult.CPRTextXML, ChantAudioFormat.CAFDefault, eChantPlaybackStyle);
+                // as the playback result format.
+                mcChantTTS.StartPlayback(sPlayback, 0, eChantPlaybackObject, ChantAudioFormat.CAFDefault, null, NSpeechKitLib.ChantPlaybackResult.CPRTextXML, eChantAudioFormatPlaybackResult, eChantPlaybackStyle);
                 return;
             }
             chantResult = E_NOINTERFACE;
@@ -665,23 +665,29 @@ namespace SpeechKit
 			// The mutex is static, so HasEvent deliveries from every instance run one at a time.
 			// It stays held through a UI-thread Invoke, which blocks until the handlers return.
 			hasEventMutex.WaitOne();
-			//
-			// Race condition if last event in event queue is fired and get to 'if' line
-			//      here but then have Shutdown done and owner control no longer available
-			//
-			if (HasEvent != null)
+			try
 			{
-				// The arguments are read when this worker thread runs, not when FireHasEvent was
-				// called. A SetCallbackParms call made in between changes what handlers receive.
-				HasEventArgs e = new HasEventArgs(callbackParm1, callbackParm2);
-				// Without an owner control the handlers run on this worker thread. With one,
-				// Invoke moves them to the owner's UI thread.
-				if( mcOwner == null )
-					HasEvent(this, e);
-				else
-					mcOwner.Invoke((System.Delegate) HasEvent, new object[] { this, e });
+				//
+				// Race condition if last event in event queue is fired and get to 'if' line
+				//      here but then have Shutdown done and owner control no longer available
+				//
+				if (HasEvent != null)
+				{
+					// The arguments are read when this worker thread runs, not when FireHasEvent was
+					// called. A SetCallbackParms call made in between changes what handlers receive.
+					HasEventArgs e = new HasEventArgs(callbackParm1, callbackParm2);
+					// Without an owner control the handlers run on this worker thread. With one,
+					// Invoke moves them to the owner's UI thread.
+					if( mcOwner == null )
+						HasEvent(this, e);
+					else
+						mcOwner.Invoke((System.Delegate) HasEvent, new object[] { this, e });
+				}
 			}
-			hasEventMutex.ReleaseMutex();
+			finally
+			{
+				hasEventMutex.ReleaseMutex();
+			}
 		}
     }
 }

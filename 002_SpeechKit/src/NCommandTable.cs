@@ -348,7 +348,7 @@ namespace SpeechKit {
             if (item != null) {
                 // Store the client key in the hashtable
                 if (item.Descriptor.Length > 0)
-                    m_STCMCommands.Add(item.Descriptor, item);
+                    m_STCMCommands[item.Descriptor] = item;
                 // Check if the resource is a vocabID
                 if (item.VocabID > 0 && item.ChantResourceFunction != ChantResourceFunction.CRFSetFocus) {
                     m_nChantSR.EnableResource(item.VocabType, item.VocabID);
@@ -371,9 +371,9 @@ namespace SpeechKit {
             if (item != null) {
                 // Store the client key in the hashtable
                 if (item.ChantControl != null)
-                    m_HTCMComponents.Add(item.ChantControl.Component, item);
+                    m_HTCMComponents[item.ChantControl.Component] = item;
                 if (item.Descriptor.Length > 0)
-                    m_STCMCommands.Add(item.Descriptor, item);
+                    m_STCMCommands[item.Descriptor] = item;
                 if (GetCommandTableVocabID() > 0) {
                     bool bEnabled = m_nChantSR.IsResourceEnabled(ChantSpeechResource.CSRCommandVocab, m_nCommandTableVocabID);
                     if (bEnabled == false) {
@@ -695,7 +695,7 @@ namespace SpeechKit {
             NCTArg item = GetCommandByResourceID(nResourceID);
             if (item != null) {
                 // Execute the command
-                FireCommandTableEvent(item.Descriptor, item.ResourceID);
+                FireCommandTableEvent(item.Descriptor, item.VocabID);
             }
             return 0;
         }
