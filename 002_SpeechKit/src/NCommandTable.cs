@@ -695,7 +695,7 @@ namespace SpeechKit {
             NCTArg item = GetCommandByResourceID(nResourceID);
             if (item != null) {
                 // Execute the command
-                FireCommandTableEvent(item.Descriptor, item.VocabID);
+                FireCommandTableEvent(item.Descriptor, m_nCommandTableVocabID);
             }
             return 0;
         }
