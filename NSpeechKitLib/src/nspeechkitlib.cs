@@ -57,7 +57,6 @@ internal sealed class _INChantSREvents_SinkHelper : _INChantSREvents
 		m_ClientFocusControlEventDelegate = null;
 		m_ClientCommandTableEventDelegate = null;
 		m_ClientHasEventDelegate = null;
-		return;
 	}
 }
 /// <summary>
@@ -83,7 +82,6 @@ internal sealed class _INChantTTSEvents_SinkHelper : _INChantTTSEvents
 	{
 		m_dwCookie = 0;
 		m_ClientHasEventDelegate = null;
-		return;
 	}
 }
 
@@ -104,20 +102,19 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 
 	private void Init()
 	{
-		UCOMIConnectionPoint uCOMIConnectionPoint = null;
+		UCOMIConnectionPoint connectionPoint = null;
 
 		// This is the IID of the outgoing interface whose connection point the provider uses. The
 		// Guid(byte[]) constructor needs exactly 16 bytes in its own field layout.
 		Guid iid = new Guid(new byte[]{96, 56, 122, 90, 212, 115, 179, 66, 144, 6, 227, 204, 163, 175, 176, 97});
 
-		this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out uCOMIConnectionPoint);
+		this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
 
-		this.m_ConnectionPoint = uCOMIConnectionPoint;
+		this.m_ConnectionPoint = connectionPoint;
 
 		// Init creates a fresh list each time, so sinks from before the last release are never
 		// reused.
 		this.m_aEventSinkHelpers = new System.Collections.ArrayList();
-		return;
 	}
 
 	public void add_ClientFocusControlEvent(_INChantSREvents_ClientFocusControlEventEventHandler handler)
@@ -136,20 +133,19 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			// Each subscription gets its own sink and its own Advise cookie, so the COM object
 			// calls every sink once per event. The sink carries only the delegate set below, and
 			// its other delegates stay null.
-			_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = new _INChantSREvents_SinkHelper();
-			int num;
+			_INChantSREvents_SinkHelper sinkHelper = new _INChantSREvents_SinkHelper();
+			int cookie;
 			// If Advise throws, nothing is added to the list. An event that reaches the sink
 			// before its delegate is stored is dropped by the null check in the sink.
-			this.m_ConnectionPoint.Advise(sINChantSREvents_SinkHelper, out num);
-			sINChantSREvents_SinkHelper.m_dwCookie = num;
-			sINChantSREvents_SinkHelper.m_ClientFocusControlEventDelegate = handler;
-			this.m_aEventSinkHelpers.Add(sINChantSREvents_SinkHelper);
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_ClientFocusControlEventDelegate = handler;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	public void remove_ClientFocusControlEvent(_INChantSREvents_ClientFocusControlEventEventHandler handler)
@@ -165,16 +161,16 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			{
 				do
 				{
-					_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if(sINChantSREvents_SinkHelper.m_ClientFocusControlEventDelegate != null)
+					_INChantSREvents_SinkHelper sinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
+					if(sinkHelper.m_ClientFocusControlEventDelegate != null)
 					{
 						// Delegate equality compares the target and the method. A new delegate
 						// built from the same method on the same object therefore matches the one
 						// that was added.
-						if(sINChantSREvents_SinkHelper.m_ClientFocusControlEventDelegate.Equals(handler))
+						if(sinkHelper.m_ClientFocusControlEventDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// Count was read before RemoveAt, so a value of 1 means the list is
 							// now empty. The connection point is released and both fields are set
 							// to null, so the next add runs Init again and gets a fresh connection
@@ -200,7 +196,6 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	/// <summary>
@@ -216,18 +211,17 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			{
 				this.Init();
 			}
-			_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = new _INChantSREvents_SinkHelper();
-			int num;
-			this.m_ConnectionPoint.Advise(sINChantSREvents_SinkHelper, out num);
-			sINChantSREvents_SinkHelper.m_dwCookie = num;
-			sINChantSREvents_SinkHelper.m_ClientCommandTableEventDelegate = handler;
-			this.m_aEventSinkHelpers.Add(sINChantSREvents_SinkHelper);
+			_INChantSREvents_SinkHelper sinkHelper = new _INChantSREvents_SinkHelper();
+			int cookie;
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_ClientCommandTableEventDelegate = handler;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	/// <summary>
@@ -245,13 +239,13 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			{
 				do
 				{
-					_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if(sINChantSREvents_SinkHelper.m_ClientCommandTableEventDelegate != null)
+					_INChantSREvents_SinkHelper sinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
+					if(sinkHelper.m_ClientCommandTableEventDelegate != null)
 					{
-						if(sINChantSREvents_SinkHelper.m_ClientCommandTableEventDelegate.Equals(handler))
+						if(sinkHelper.m_ClientCommandTableEventDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(count <= 1)
 							{
 								if(Marshal.IsComObject(this.m_ConnectionPoint))
@@ -271,7 +265,6 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	/// <summary>
@@ -287,18 +280,17 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			{
 				this.Init();
 			}
-			_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = new _INChantSREvents_SinkHelper();
-			int num;
-			this.m_ConnectionPoint.Advise(sINChantSREvents_SinkHelper, out num);
-			sINChantSREvents_SinkHelper.m_dwCookie = num;
-			sINChantSREvents_SinkHelper.m_ClientHasEventDelegate = handler;
-			this.m_aEventSinkHelpers.Add(sINChantSREvents_SinkHelper);
+			_INChantSREvents_SinkHelper sinkHelper = new _INChantSREvents_SinkHelper();
+			int cookie;
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_ClientHasEventDelegate = handler;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	/// <summary>
@@ -316,13 +308,13 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 			{
 				do
 				{
-					_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if(sINChantSREvents_SinkHelper.m_ClientHasEventDelegate != null)
+					_INChantSREvents_SinkHelper sinkHelper = (_INChantSREvents_SinkHelper)this.m_aEventSinkHelpers[i];
+					if(sinkHelper.m_ClientHasEventDelegate != null)
 					{
-						if(sINChantSREvents_SinkHelper.m_ClientHasEventDelegate.Equals(handler))
+						if(sinkHelper.m_ClientHasEventDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(count <= 1)
 							{
 								if(Marshal.IsComObject(this.m_ConnectionPoint))
@@ -342,7 +334,6 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 	/// <summary>
 	/// The container is only stored here. The cast throws InvalidCastException if the object does
@@ -357,7 +348,6 @@ internal sealed partial class _INChantSREvents_EventProvider : _INChantSREvents_
 	{
 		Finalize();
 		GC.SuppressFinalize(this);
-		return;
 	}
 }
 internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvents_Event, IDisposable
@@ -370,18 +360,17 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 
 	private void Init()
 	{
-		UCOMIConnectionPoint uCOMIConnectionPoint = null;
+		UCOMIConnectionPoint connectionPoint = null;
 
 		// This is the IID of the synthesis event interface, in the same 16-byte layout as the
 		// recognition provider uses.
 		Guid iid = new Guid(new byte[]{143, 100, 26, 216, 56, 35, 61, 64, 153, 247, 135, 185, 152, 119, 44, 214});
 
-		this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out uCOMIConnectionPoint);
+		this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
 
-		this.m_ConnectionPoint = uCOMIConnectionPoint;
+		this.m_ConnectionPoint = connectionPoint;
 
 		this.m_aEventSinkHelpers = new System.Collections.ArrayList();
-		return;
 	}
 
 	/// <summary>
@@ -397,18 +386,17 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 			{
 				this.Init();
 			}
-			_INChantTTSEvents_SinkHelper sINChantTTSEvents_SinkHelper = new _INChantTTSEvents_SinkHelper();
-			int num;
-			this.m_ConnectionPoint.Advise(sINChantTTSEvents_SinkHelper, out num);
-			sINChantTTSEvents_SinkHelper.m_dwCookie = num;
-			sINChantTTSEvents_SinkHelper.m_ClientHasEventDelegate = handler;
-			this.m_aEventSinkHelpers.Add(sINChantTTSEvents_SinkHelper);
+			_INChantTTSEvents_SinkHelper sinkHelper = new _INChantTTSEvents_SinkHelper();
+			int cookie;
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_ClientHasEventDelegate = handler;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 
 	/// <summary>
@@ -426,13 +414,13 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 			{
 				do
 				{
-					_INChantTTSEvents_SinkHelper sINChantTTSEvents_SinkHelper = (_INChantTTSEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if(sINChantTTSEvents_SinkHelper.m_ClientHasEventDelegate != null)
+					_INChantTTSEvents_SinkHelper sinkHelper = (_INChantTTSEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+					if(sinkHelper.m_ClientHasEventDelegate != null)
 					{
-						if(sINChantTTSEvents_SinkHelper.m_ClientHasEventDelegate.Equals(handler))
+						if(sinkHelper.m_ClientHasEventDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(sINChantTTSEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// The matching, single removal and release on the last sink work as in
 							// the recognition provider.
 							if(count <= 1)
@@ -454,7 +442,6 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 		{
 			System.Threading.Monitor.Exit(this);
 		}
-		return;
 	}
 	public _INChantTTSEvents_EventProvider(object container)
 	{
@@ -465,7 +452,6 @@ internal sealed partial class _INChantTTSEvents_EventProvider : _INChantTTSEvent
 	{
 		Finalize();
 		GC.SuppressFinalize(this);
-		return;
 	}
 }
 

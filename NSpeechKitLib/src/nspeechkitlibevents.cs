@@ -69,9 +69,9 @@ internal sealed partial class _INChantSREvents_EventProvider
 		{
 			if(this.m_ConnectionPoint != null)
 			{
-				foreach(_INChantSREvents_SinkHelper sINChantSREvents_SinkHelper in this.m_aEventSinkHelpers)
+				foreach(_INChantSREvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
 				{
-					this.m_ConnectionPoint.Unadvise(sINChantSREvents_SinkHelper.m_dwCookie);
+					this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				}
 				if(Marshal.IsComObject(this.m_ConnectionPoint))
 				{
@@ -97,9 +97,9 @@ internal sealed partial class _INChantTTSEvents_EventProvider
 		{
 			if(this.m_ConnectionPoint != null)
 			{
-				foreach(_INChantTTSEvents_SinkHelper sINChantTTSEvents_SinkHelper in this.m_aEventSinkHelpers)
+				foreach(_INChantTTSEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
 				{
-					this.m_ConnectionPoint.Unadvise(sINChantTTSEvents_SinkHelper.m_dwCookie);
+					this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				}
 				if(Marshal.IsComObject(this.m_ConnectionPoint))
 				{
