@@ -254,8 +254,7 @@ namespace SpeechKit
 										if ( nOption > 0 )	// attach a dictation vocab or a grammar to this command
 										{
 											cmd.VocabID = nOption;
-											NSpeechKitLib.ChantSpeechResource eVocabType = mcChantSR.GetVocabType(nOption);
-											cmd.VocabType = eVocabType;
+											cmd.VocabType = mcChantSR.GetVocabType(nOption);
 
 										}
 										break;
@@ -304,8 +303,7 @@ namespace SpeechKit
 							// and hash code, so aControl must be non-null here.
 							if ( sDescriptor.Length == 0 )
 							{
-								string sTemp = "CSRMenu" + aControl.ToString()+ aControl.GetHashCode().ToString();
-								sDescriptor = sTemp;
+								sDescriptor = "CSRMenu" + aControl.ToString()+ aControl.GetHashCode().ToString();
 							}
 							nRetVal = nCommandTable.AddMenu(sDescriptor, 
 								eChantResourceFunction, (Component)aControl, (Component)aForm, nResourceID);
@@ -318,15 +316,9 @@ namespace SpeechKit
 					case NSpeechKitLib.ChantSpeechResource.CSRWindow:
 						if ( nCommandTable != null )
 						{
-							string sTemp = "";
 							if ( sDescriptor.Length == 0 )
 							{
-								sTemp = "CSRWindow" + aControl.ToString()+ aControl.GetHashCode().ToString();
-								sDescriptor = sTemp;
-							}
-							else
-							{
-								sTemp = sDescriptor;
+								sDescriptor = "CSRWindow" + aControl.ToString()+ aControl.GetHashCode().ToString();
 							}
 							nRetVal = nCommandTable.ParseWindow(sDescriptor,
 								eChantResourceFunction, (Component)aForm, nOption);
@@ -1094,9 +1086,9 @@ namespace SpeechKit
             if (mcChantSR != null)
             {
                 mcChantSR.StartRecording(null, 0,
-                    (NSpeechKitLib.ChantRecordingObject)3, (NSpeechKitLib.ChantAudioFormat)(-1),
-                    null, (NSpeechKitLib.ChantRecordingResult)4, (NSpeechKitLib.ChantAudioFormat)(-1),
-                    (NSpeechKitLib.ChantRecordingStyle)0);
+                    NSpeechKitLib.ChantRecordingObject.CROMultiMedia, NSpeechKitLib.ChantAudioFormat.CAFDefault,
+                    null, NSpeechKitLib.ChantRecordingResult.CRRText, NSpeechKitLib.ChantAudioFormat.CAFDefault,
+                    NSpeechKitLib.ChantRecordingStyle.CRSAsynchronous);
             }
             else
                 chantResult = 0x80004002;    // no such interface supported
@@ -1111,7 +1103,7 @@ namespace SpeechKit
             if (mcChantSR != null)
             {
                 mcChantSR.StartRecording(null, 0,
-                    (NSpeechKitLib.ChantRecordingObject)3, (NSpeechKitLib.ChantAudioFormat)(-1),
+                    NSpeechKitLib.ChantRecordingObject.CROMultiMedia, NSpeechKitLib.ChantAudioFormat.CAFDefault,
                     sRecordingResult, eChantRecordingResult, eChantAudioFormatRecordingResult,
                     eChantRecordingStyle);
             }
@@ -1124,9 +1116,9 @@ namespace SpeechKit
             if (mcChantSR != null)
             {
                 mcChantSR.StartRecording(sRecording, 0,
-                    (NSpeechKitLib.ChantRecordingObject)2, (NSpeechKitLib.ChantAudioFormat)(-1),
-                    null, (NSpeechKitLib.ChantRecordingResult)4, (NSpeechKitLib.ChantAudioFormat)(-1), 
-                    (NSpeechKitLib.ChantRecordingStyle)0);
+                    NSpeechKitLib.ChantRecordingObject.CROFile, NSpeechKitLib.ChantAudioFormat.CAFDefault,
+                    null, NSpeechKitLib.ChantRecordingResult.CRRText, NSpeechKitLib.ChantAudioFormat.CAFDefault, 
+                    NSpeechKitLib.ChantRecordingStyle.CRSAsynchronous);
             }
             else
                 chantResult = 0x80004002;    // no such interface supported
@@ -1141,7 +1133,7 @@ namespace SpeechKit
             if (mcChantSR != null)
             {
                 mcChantSR.StartRecording(sRecording, 0,
-                    (NSpeechKitLib.ChantRecordingObject)2, (NSpeechKitLib.ChantAudioFormat)(-1),
+                    NSpeechKitLib.ChantRecordingObject.CROFile, NSpeechKitLib.ChantAudioFormat.CAFDefault,
                     sRecordingResult, eChantRecordingResult, eChantAudioFormatRecordingResult,
                     eChantRecordingStyle);
             }
@@ -1176,9 +1168,9 @@ namespace SpeechKit
 			if ( mcChantSR != null )
 			{
 				mcChantSR.StartRecording(bRecording, nRecordingSize,
-					(NSpeechKitLib.ChantRecordingObject)1, eChantAudioFormat,
-					null, (NSpeechKitLib.ChantRecordingResult)4, (NSpeechKitLib.ChantAudioFormat)(-1), 
-					(NSpeechKitLib.ChantRecordingStyle)0);
+					NSpeechKitLib.ChantRecordingObject.CROBuffer, eChantAudioFormat,
+					null, NSpeechKitLib.ChantRecordingResult.CRRText, NSpeechKitLib.ChantAudioFormat.CAFDefault, 
+					NSpeechKitLib.ChantRecordingStyle.CRSAsynchronous);
 			}
 			else
 				chantResult = 0x80004002;	// no such interface supported
@@ -1195,7 +1187,7 @@ namespace SpeechKit
 			if ( mcChantSR != null )
 			{
 				mcChantSR.StartRecording(bRecording, nRecordingSize,
-					(NSpeechKitLib.ChantRecordingObject)1, eChantAudioFormat,
+					NSpeechKitLib.ChantRecordingObject.CROBuffer, eChantAudioFormat,
 					sRecordingResult, eChantRecordingResult, eChantAudioFormatRecordingResult, 
 					eChantRecordingStyle);
 			}
