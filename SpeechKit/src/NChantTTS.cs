@@ -54,7 +54,7 @@ namespace SpeechKit
 			Dispose(false);
 		}
 
-		public void AnswerCall(nint pIUnknownCall)
+		public void AnswerCall(IntPtr pIUnknownCall)
 		{
             if (mcChantTTS != null)
             {
@@ -153,7 +153,7 @@ namespace SpeechKit
             chantResult = E_NOINTERFACE;
 		}
 
-		public void DisconnectCall(nint pIUnknownCall)
+		public void DisconnectCall(IntPtr pIUnknownCall)
 		{
             if (mcChantTTS != null)
             {
@@ -281,7 +281,7 @@ namespace SpeechKit
 		        // The engine returns a COM array whose lower bound need not be 0. It is copied
 		        // into a zero-based byte[]. For example, bounds 1..3 give three bytes at indices
 		        // 0..2.
-		        byteArray = (Array)mcChantTTS.GetResourceByteArrayProperty(eChantResourceNumberProperty, nIndex1, nIndex2);
+		        byteArray = mcChantTTS.GetResourceByteArrayProperty(eChantResourceNumberProperty, nIndex1, nIndex2);
 		        // An empty array returns null rather than a zero-length byte[].
 		        if (byteArray.GetLength(0) > 0)
 		        {
@@ -387,8 +387,7 @@ namespace SpeechKit
             bool result = false;
             if (mcChantTTS != null)
             {
-                ChantSpeechResource eCSR = (ChantSpeechResource)eChantSpeechResource;
-                if (eCSR == ChantSpeechResource.CSRCommand)
+                if (eChantSpeechResource == ChantSpeechResource.CSRCommand)
                 {
                     // Commands without a table report not enabled and are not passed to the
                     // engine, unlike the other command operations. No error is recorded.
@@ -681,7 +680,7 @@ namespace SpeechKit
 					if( mcOwner == null )
 						HasEvent(this, e);
 					else
-						mcOwner.Invoke((System.Delegate) HasEvent, new object[] { this, e });
+						mcOwner.Invoke(HasEvent, new object[] { this, e });
 				}
 			}
 			finally
